@@ -182,7 +182,8 @@ namespace Soltevia
                     MessageBox.Show("Error writing video frame: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
-                if (currentVideoFrame++ > targetVideoFrame)
+                // A target of 0 frames means no limit.
+                if (currentVideoFrame++ > targetVideoFrame && targetVideoFrame > 0)
                 {
                     toggleRecord();
                 }
@@ -386,7 +387,7 @@ namespace Soltevia
                 btnRecord.Image = imgStopRecord.Image;
                 currentVideoFrame = 0;
                 // The length limit is counted in frames at a fixed 30 fps. For example, a
-                // VideoLimit of 60 s gives 1800 frames.
+                // VideoLimit of 60 s gives 1800 frames; 0 means no limit.
                 targetVideoFrame = CONFIG.VideoLimit * 30;
                 IsRecording = true;
 
@@ -523,6 +524,8 @@ namespace Soltevia
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Application.Exit below raises FormClosing again; unhooked so this runs only once.
+            this.FormClosing -= MainForm_FormClosing;
             if (IsRecording)
             {
                 toggleRecord();
@@ -632,12 +635,13 @@ namespace Soltevia
             if (checkDiskFreeSapce() != FreeSpaceResult.CRITICAL && checkVideoFileSize())
             {
                 // Elapsed time comes from frames written, not wall time. For example, 1850 frames
-                // is 61 s, shown as "1:01". With VideoLimit 120 the progress bar shows 50.
+                // is 61 s, shown as "1:01". With VideoLimit 120 the progress bar shows 50; with no
+                // limit (0) it stays empty.
                 var currentSecond = currentVideoFrame / 30;
                 var currentMinute = currentSecond / 60;
                 var currentSecondDisplay = String.Format("{0:0}:{1:00}", currentMinute, currentSecond - currentMinute * 60);
                 lblRecordingProgress.Text = String.Format((string)lblRecordingProgress.Tag, Path.GetFileName(currentVideoFile), currentSecondDisplay);
-                recordingProgress.Value = currentSecond * 100 / CONFIG.VideoLimit;
+                recordingProgress.Value = CONFIG.VideoLimit > 0 ? currentSecond * 100 / CONFIG.VideoLimit : 0;
             }
             else
             {

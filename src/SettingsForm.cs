@@ -325,7 +325,8 @@ namespace Soltevia
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            this.Close();
+            // The button's DialogResult closes the dialog. A Close() here would close it a second
+            // time, with DialogResult reset to None, after the validation has kept it open.
         }
 
         private void SettingsForm_FormClosing(object sender, FormClosingEventArgs e)
