@@ -12,20 +12,10 @@ namespace Soltevia
         private System.Windows.Forms.RadioButton rbRotate90;
         private System.Windows.Forms.RadioButton rbRotate180;
         private System.Windows.Forms.RadioButton rbRotate270;
-        private System.ComponentModel.Container components = null;
 
         public VideoSettingsForm()
         {
             InitializeComponent();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
