@@ -172,20 +172,28 @@ namespace Soltevia
             {
                 try
                 {
-                    videoFileWriter.WriteVideoFrame(bitmapRGB);
+                    // toggleRecord closes the writer under the same lock, so no frame is written
+                    // during or after the close.
+                    lock (videoFileWriter)
+                    {
+                        if (IsRecording)
+                        {
+                            videoFileWriter.WriteVideoFrame(bitmapRGB);
+                        }
+                    }
                 }
                 catch (System.Exception ex)
                 {
                     // Stop recording before showing the dialog, so no further frames go to a
                     // writer that failed.
-                    toggleRecord();
+                    Invoke(new MethodInvoker(stopRecording));
                     MessageBox.Show("Error writing video frame: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
-                // A target of 0 frames means no limit.
-                if (currentVideoFrame++ > targetVideoFrame && targetVideoFrame > 0)
+                // Stops once the target is written. A target of 0 frames means no limit.
+                if (++currentVideoFrame >= targetVideoFrame && targetVideoFrame > 0)
                 {
-                    toggleRecord();
+                    Invoke(new MethodInvoker(stopRecording));
                 }
             }
 
@@ -320,16 +328,19 @@ namespace Soltevia
             if (IsRecording)
             {
                 btnRecord.Image = imgRecord.Image;
-                try
+                lock (videoFileWriter)
                 {
-                    // Close errors are ignored so the recording state is always reset.
-                    videoFileWriter.Close();
+                    try
+                    {
+                        // Close errors are ignored so the recording state is always reset.
+                        videoFileWriter.Close();
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+
+                    IsRecording = false;
                 }
-                catch (System.Exception)
-                {
-                }
-                
-                IsRecording = false;
 
                 lblLastSaved.Text = String.Format((String)lblLastSaved.Tag, currentVideoFile);
 
@@ -399,6 +410,18 @@ namespace Soltevia
             // Settings stay disabled while a recording is open.
             settingsToolStripMenuItem.Enabled = btnSettings.Enabled = !IsRecording;
             btnRecord.Checked = IsRecording;
+        }
+
+        /// <summary>
+        /// The frame thread stops a recording through this, on the UI thread. A recording that the
+        /// user has stopped in the meantime is not started again.
+        /// </summary>
+        private void stopRecording()
+        {
+            if (IsRecording)
+            {
+                toggleRecord();
+            }
         }
 
         private void updateTimestampState()

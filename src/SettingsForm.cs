@@ -213,7 +213,7 @@ namespace Soltevia
             // 
             // folderBrowser
             // 
-            this.folderBrowser.RootFolder = System.Environment.SpecialFolder.DesktopDirectory;
+            this.folderBrowser.RootFolder = System.Environment.SpecialFolder.Desktop;
             // 
             // txtBitrate
             // 

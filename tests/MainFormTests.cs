@@ -155,10 +155,25 @@ public class MainFormTests : UiTest
         Assert.Matches(@"^\d{8}_\d{6}_\d{3}\.avi$", Path.GetFileName(file));
         Assert.Equal("Recording " + Path.GetFileName(file) + " 0:00", Status("lblRecordingProgress"));
 
-        // The frame thread stops it, so the window follows a moment later.
+        // The frame thread has the window stop it, a moment later.
         Assert.True(Ui.WaitFor(() => !Recording && Ui.Get<Button>(form, "btnSettings").Enabled
             && Status("lblLastSaved") == "Last saved file: " + file, 3000), "stops at the maximum length");
-        Assert.Equal("msmpeg4v3|320|240|30/1|32", Ui.Probe(file));
+        Assert.Equal("msmpeg4v3|320|240|30/1|30", Ui.Probe(file));
+    }
+
+    [Fact]
+    public void Record_F5AsTheMaximumLengthIsReached_StopsOnce()
+    {
+        cfg.TestMode = true;
+        cfg.VideoLimit = 1;
+        form = Ui.Open();
+        Ui.Key(form, Keys.F5);
+        // The window is busy past the maximum length; the user's F5 stops the recording it shows.
+        Thread.Sleep(1500);
+        Ui.Key(form, Keys.F5);
+        Ui.Pump(500);
+        Assert.False(Recording);
+        Assert.Single(Directory.GetFiles(Ui.Videos));
     }
 
     [Fact]

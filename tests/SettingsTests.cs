@@ -75,6 +75,45 @@ public class SettingsTests : UiTest
         Assert.Equal(0, Saved().VideoLimit);
     }
 
+    /// <summary>The folder's node in the folder browser's tree, opened as the user does.</summary>
+    private static TreeNode Find(TreeNodeCollection nodes, string folder)
+    {
+        foreach (TreeNode node in nodes)
+        {
+            var path = (string)node.Tag;
+            if (path == folder)
+            {
+                return node;
+            }
+            // Places such as My Computer, and the folders on the way.
+            if (!Path.IsPathRooted(path) || folder.StartsWith(path))
+            {
+                node.Expand();
+                var found = Find(node.Nodes, folder);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+        }
+        return null;
+    }
+
+    [Fact]
+    public void Settings_BrowseReachesAFolderOutsideTheDesktop()
+    {
+        var dialog = new SettingsForm();
+        dialog.Show();
+        Ui.Modal(() => Ui.Click(dialog, "btnBrowseSnapshot"), browser =>
+        {
+            var tree = browser.Controls.OfType<TreeView>().Single();
+            tree.SelectedNode = Find(tree.Nodes, Ui.Videos);
+            browser.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+        });
+        Assert.Equal(Ui.Videos, Ui.Get<TextBox>(dialog, "txtSnapshotFolder").Text);
+        dialog.Close();
+    }
+
     [Fact]
     public void Settings_CancelLeavesTheConfig()
     {
